@@ -10,7 +10,7 @@ public class CameraController : MonoBehaviour
     {
         // Hitung aspek rasio game dan aspek rasio sebenarnya
         float targetAspect = targetWidth / targetHeight;
-        float windowAspect = (float)Screen.width / (float)Screen.height;
+        float windowAspect = (float)Screen.width / Screen.height;
         // Ratio of window shape to the 16:9 target. A 4:3 window gives 1.333 / 1.778 = 0.75, so
         // the viewport is 75% tall with y = 0.125.
         float scaleHeight = windowAspect / targetAspect;
